@@ -40,6 +40,8 @@ public class RuleTests : Play
     [Theory]
     [InlineData(3, "Attach")]
     [InlineData(2, "Truck")]
+    [InlineData(6, "Truck")]
+    [InlineData(10, "Truck")]
     public void LeavingAGoalRestartsTheThreeSeconds(int number, string vehicle)
     {
         StartLevel(number);
@@ -82,6 +84,7 @@ public class RuleTests : Play
         Do("wait 60");
 
         Assert.False(Level.timer_text.enabled || host.arrow.gameObject.activeSelf || GameManager.GameOver);
+        Assert.Equal("", Level.timer_text.text);
         Assert.Equal(1, host.hud.alpha);
     }
 
