@@ -36,7 +36,6 @@ public class Host
     public Collider truck, hitch, ground;
     public readonly List<GameObject> zones = new List<GameObject>(), logs = new List<GameObject>();
     readonly List<MeshRenderer> markers = new List<MeshRenderer>();
-    readonly List<Menu> menus = new List<Menu>();
 
     static Host()
     {
@@ -193,6 +192,7 @@ public class Host
                 lines.Add("time left: " + level.timer_text.text);
             if (level.circle.isOpen)
                 lines.Add("progress ring: " + Percent(level.Fill_Circle.fillAmount));
+            var menus = new[] { gameManager.gameplaymenu, gameManager.Pause_Menu, gameManager.Levelclear_menu, gameManager.GameOver_Menu };
             lines.Add("menus open: " + string.Join(", ", menus.Where(m => m.isOpen).Select(m => m.name)));
             lines.Add("driving HUD " + (hud.alpha > 0 ? "shown" : "hidden") + (level.blur_image.activeSelf ? ", screen blurred" : ""));
             lines.Add("sound " + (AudioListener.volume > 0 ? "on" : "off") + ", music " + (level.BG_music.activeSelf ? "on" : "off"));
@@ -216,7 +216,6 @@ public class Host
         zones.Clear();
         logs.Clear();
         markers.Clear();
-        menus.Clear();
         if (scene == "FirstScreen")
         {
             tapToContinue = new GameObject("TapToContinue").AddComponent<TaptoContinue>();
@@ -285,7 +284,6 @@ public class Host
         level.Blue_Large_Trailer = Child("Blue_Large_Trailer", trailer);
         level.Blue_Short_Trailer = Child("Blue_Short_Trailer", trailer);
         level.circle = Panel("ProgressRing", false);
-        menus.Remove(level.circle);
         level.Fill_Circle = Child("FillCircle", level.circle.gameObject).AddComponent<Image>();
         level.level_positions = Enumerable.Range(1, 10).Select(i => Place(new GameObject("LevelStart" + i), 200 + i).transform).ToArray();
 
@@ -349,7 +347,6 @@ public class Host
     {
         var menu = new GameObject(name).AddComponent<Menu>();
         menu.isOpen = open;
-        menus.Add(menu);
         return menu;
     }
 

@@ -39,15 +39,6 @@ namespace UnityEngine
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
-
-        internal static Vector3 Rotate(Quaternion q, Vector3 v)
-        {
-            var axis = new Vector3(q.x, q.y, q.z);
-            var t = Cross(axis, v);
-            t = new Vector3(2 * t.x, 2 * t.y, 2 * t.z);
-            var u = Cross(axis, t);
-            return new Vector3(v.x + q.w * t.x + u.x, v.y + q.w * t.y + u.y, v.z + q.w * t.z + u.z);
-        }
     }
 
     public struct Quaternion
@@ -126,7 +117,11 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion rotation, Vector3 point)
         {
-            return Vector3.Rotate(rotation, point);
+            var axis = new Vector3(rotation.x, rotation.y, rotation.z);
+            var t = Vector3.Cross(axis, point);
+            t = new Vector3(2 * t.x, 2 * t.y, 2 * t.z);
+            var u = Vector3.Cross(axis, t);
+            return new Vector3(point.x + rotation.w * t.x + u.x, point.y + rotation.w * t.y + u.y, point.z + rotation.w * t.z + u.z);
         }
     }
 
