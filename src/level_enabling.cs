@@ -390,10 +390,10 @@ public class level_enabling : MonoBehaviour
 		
 			if (timer_bool) {
 				current_timer = current_timer - Time.deltaTime;	
-				// Rounding to two decimals keeps the countdown stable between frames, e.g.
-				// 49.98734 becomes 49.99, and Goal_timer shows 49.
-				current_timer = Mathf.Round (current_timer * 100f) / 100f;
-				Goal_timer = (int)current_timer;
+				// Only the shown value is rounded to two decimals, so short frames still count,
+				// e.g. 49.98734 shows as 49.99, and Goal_timer shows 49.
+				float shown_timer = Mathf.Round (current_timer * 100f) / 100f;
+				Goal_timer = (int)shown_timer;
 				timer_text.text = Goal_timer.ToString ();
 				}
 			// blur_camera holds off game over while a stage message is on screen. If time runs out

@@ -53,7 +53,13 @@ public class JobTests : Play
         Do("wait 30");
         Assert.Equal("24", Level.timer_text.text);
         Assert.False(Game.GameOver_Menu.isOpen);
-        Do("wait 25.5");
+        // Short frames count in full: 2 s in 4 ms frames, then 3 s at 60 frames a second.
+        for (int frame = 0; frame < 500; frame++)
+            EngineHost.Frame(0.004f);
+        for (int frame = 0; frame < 180; frame++)
+            EngineHost.Frame(1 / 60f);
+        Assert.Equal("19", Level.timer_text.text);
+        Do("wait 20.5");
         Assert.True(Game.GameOver_Menu.isOpen);
     }
 
