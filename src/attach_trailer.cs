@@ -60,7 +60,7 @@ public class attach_trailer : MonoBehaviour {
             if (col.gameObject.tag == "Truck")
             {
                 // Volume scale of 7 amplifies above the source's normal level.
-                this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                 enter_trigger = true;
             }
         }
@@ -68,7 +68,7 @@ public class attach_trailer : MonoBehaviour {
         {
             if (col.gameObject.tag == "Truck")
             {
-                this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                 enter_trigger = true;
             }
         }
@@ -79,7 +79,7 @@ public class attach_trailer : MonoBehaviour {
                 if (col.gameObject.tag == "Truck")
                 {
                     print("counter 1 and level 9");
-                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                     enter_trigger = true;
                 }
             }
@@ -88,7 +88,7 @@ public class attach_trailer : MonoBehaviour {
                 if (col.gameObject.tag == "Attach")
                 {
                     print("counter 1 and level 9");
-                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                     enter_trigger = true;
                 }
             }
@@ -100,7 +100,7 @@ public class attach_trailer : MonoBehaviour {
                 if (col.gameObject.tag == "Truck")
                 {
                     print("counter 0 and level 10");
-                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                     enter_trigger = true;
                 }
             }
@@ -109,7 +109,7 @@ public class attach_trailer : MonoBehaviour {
                 if (col.gameObject.tag == "Attach")
                 {
                     print("counter 1 and level 10");
-                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+                    this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
                     enter_trigger = true;
                 }
             }
@@ -117,7 +117,7 @@ public class attach_trailer : MonoBehaviour {
         else if (col.gameObject.tag == "Attach" && level_enabling.counter == 0)
         {
             enter_trigger = true;
-            this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 1f * 7);
+            this.gameObject.GetComponent<AudioSource>().PlayOneShot(reached, 7);
         }
     }
 
