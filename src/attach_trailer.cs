@@ -39,7 +39,7 @@ public class attach_trailer : MonoBehaviour {
             if(timer >= 3 && !done)
             {
                 Handheld.Vibrate();
-                level_enabling.main_bool = true;
+                level_enabling.stage_reached = true;
                 // Stage order matters: ArrowPointer and the checks below read this counter to pick
                 // the next goal and the tag to expect.
                 level_enabling.counter++;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class level_enabling : MonoBehaviour
 {
 
-	private int[] level = new int[10];
+	private int[] stage_done = new int[10];
 	public Text timer_text;
 	public GameObject BG_music;
 	public GameObject camera_main;
@@ -33,7 +33,7 @@ public class level_enabling : MonoBehaviour
 	public GameObject Blue_Large_Trailer;
 	public GameObject Blue_Short_Trailer;
 	public static int counter;
-	public static bool main_bool;
+	public static bool stage_reached;
 	private bool blur_camera;			
 	public Menu circle;
 	public Image Fill_Circle;
@@ -58,13 +58,13 @@ public class level_enabling : MonoBehaviour
 		// The RCC HUD canvas is hidden while the intro blur and goal text show, and disable shows
 		// it again. The object must be named exactly "RCCCanvas", or Find returns null here.
 		GameObject.Find ("RCCCanvas").GetComponent<CanvasGroup>().alpha=0;
-		// counter and main_bool are static, so they keep their values across scene loads. They are
+		// counter and stage_reached are static, so they keep their values across scene loads. They are
 		// reset here so a replayed level starts from its first step.
-		main_bool = false;
+		stage_reached = false;
 		counter = 0;
-		level [1] = 0;
-		level [2] = 0;
-		level [3] = 0;
+		stage_done [1] = 0;
+		stage_done [2] = 0;
+		stage_done [3] = 0;
 		// "loadlevel" picks the stage from 1 to 12. Any other value sets up nothing, and
 		// current_timer stays 0.
 		if (PlayerPrefs.GetInt ("loadlevel") == 1) {
@@ -420,12 +420,12 @@ public class level_enabling : MonoBehaviour
 				
 
 
-			// main_bool is raised elsewhere when a step is done. Each branch below clears it, so
+			// stage_reached is raised elsewhere when a step is done. Each branch below clears it, so
 			// one step is handled once per raise.
-			if (main_bool) {
-				// The level flags let each counter value run its step only once. A later raise
+			if (stage_reached) {
+				// The stage_done flags let each counter value run its step only once. A later raise
 				// with the same counter passes through without re-placing the truck.
-				if (counter == 1 && level [1] == 0) {					
+				if (counter == 1 && stage_done [1] == 0) {					
 					blur_image.SetActive (true);
 					// These steps run for every counter value: blur the screen, hide the driving
 					// HUD, mark the attach as done, and restore control after five seconds through
@@ -536,10 +536,10 @@ public class level_enabling : MonoBehaviour
 						level10_obj[4].SetActive(true);					
 						level10_obj[5].SetActive(true);			
 					}
-					level [1] = 1;
-					main_bool = false;			
+					stage_done [1] = 1;
+					stage_reached = false;			
 
-				} else if (counter == 2 && level [2] == 0) {				
+				} else if (counter == 2 && stage_done [2] == 0) {				
 					blur_image.SetActive (true);
 					attach_trailer.done = true;
 					blur_camera = true;
@@ -547,7 +547,7 @@ public class level_enabling : MonoBehaviour
 					Invoke ("go_back", 5);
 					// Any nonzero value marks the step as done, and only a check against 0 reads
 					// it.
-					level [2] = 2;			
+					stage_done [2] = 2;			
 					if (PlayerPrefs.GetInt ("loadlevel") == 8) {						
 						if (counter == 2) {
 						print ("counter == 2");
@@ -583,9 +583,9 @@ public class level_enabling : MonoBehaviour
 						barrels.SetActive (true);
 				}
 
-				main_bool = false;
+				stage_reached = false;
 
-				}else if (counter == 3 && level [3] == 0) {
+				}else if (counter == 3 && stage_done [3] == 0) {
 					blur_image.SetActive (true);
 					attach_trailer.done = true;
 					blur_camera = true;
@@ -610,9 +610,9 @@ public class level_enabling : MonoBehaviour
 						level10_obj[6].SetActive(true);				
 						level10_obj[7].SetActive(true);				
 					}
-					level [3] = 1;
-					main_bool = false;
-				}else if (counter == 4 && level [4] == 0) {
+					stage_done [3] = 1;
+					stage_reached = false;
+				}else if (counter == 4 && stage_done [4] == 0) {
 					// Only level 10 has a fourth and fifth step. For other levels these branches
 					// only show the blur and HUD pause.
 					blur_image.SetActive (true);
@@ -631,9 +631,9 @@ public class level_enabling : MonoBehaviour
 						home_Appliences.SetActive (true);					
 						level10_obj[3].SetActive(true);			
 					}
-					level [4] = 1;
-					main_bool = false;
-				}else if (counter == 5 && level [5] == 0) {
+					stage_done [4] = 1;
+					stage_reached = false;
+				}else if (counter == 5 && stage_done [5] == 0) {
 					blur_image.SetActive (true);
 					attach_trailer.done = true;
 					blur_camera = true;
@@ -650,8 +650,8 @@ public class level_enabling : MonoBehaviour
 						level10_obj[8].SetActive(true);				
 						level10_obj[16].SetActive(true);					
 				}
-					level [5] = 1;
-					main_bool = false;
+					stage_done [5] = 1;
+					stage_reached = false;
 
 				}
 		}
